@@ -93,5 +93,29 @@ namespace wodSSHDComLIB
         public virtual extern string StateText(SSHStates StateID);
         [DispId(0x13), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Pause();
+        public virtual extern event _IwodSSHDComEvents_ConnectingEventHandler Connecting;
+        public virtual extern event _IwodSSHDComEvents_LoginPasswordEventHandler LoginPassword;
+        public virtual extern event _IwodSSHDComEvents_DisconnectedEventHandler Disconnected;
+        public virtual extern event _IwodSSHDComEvents_StateChangedEventHandler StateChanged;
+        public virtual extern event _IwodSSHDComEvents_ReceivedEventHandler Received;
+        public virtual extern event _IwodSSHDComEvents_ServiceRequestEventHandler ServiceRequest;
+        public virtual extern event _IwodSSHDComEvents_ServiceStartEventHandler ServiceStart;
+        public virtual extern event _IwodSSHDComEvents_SftpListDirEventHandler SftpListDir;
+        public virtual extern event _IwodSSHDComEvents_SftpDownloadFileEventHandler SftpDownloadFile;
+        public virtual extern event _IwodSSHDComEvents_SftpUploadFileEventHandler SftpUploadFile;
+        public virtual extern event _IwodSSHDComEvents_SftpRemoveDirEventHandler SftpRemoveDir;
+        public virtual extern event _IwodSSHDComEvents_SftpDeleteFileEventHandler SftpDeleteFile;
+        public virtual extern event _IwodSSHDComEvents_SftpMakeDirEventHandler SftpMakeDir;
+        public virtual extern event _IwodSSHDComEvents_SftpRenameEventHandler SftpRename;
+        public virtual extern event _IwodSSHDComEvents_PortBindRequestEventHandler PortBindRequest;
+        public virtual extern event _IwodSSHDComEvents_PortForwardRequestEventHandler PortForwardRequest;
+        public virtual extern event _IwodSSHDComEvents_PortForwardConnectEventHandler PortForwardConnect;
+        public virtual extern event _IwodSSHDComEvents_LoginPubkeyEventHandler LoginPubkey;
+        public virtual extern event _IwodSSHDComEvents_CryptoInformationEventHandler CryptoInformation;
+        public virtual extern event _IwodSSHDComEvents_PortForwardDisconnectEventHandler PortForwardDisconnect;
+        public virtual extern event _IwodSSHDComEvents_SftpListDirDataEventHandler SftpListDirData;
+        public virtual extern event _IwodSSHDComEvents_SftpFileTransferDataEventHandler SftpFileTransferData;
+        public virtual extern event _IwodSSHDComEvents_LoginGSSAPIEventHandler LoginGSSAPI;
+        public virtual extern event _IwodSSHDComEvents_SftpProgressEventHandler SftpProgress;
     }
 }
