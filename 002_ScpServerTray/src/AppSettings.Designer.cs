@@ -17,7 +17,6 @@ namespace ScpServerTray {
         /// <summary>
         /// Determines whether or not the close button should minimize the application.
         /// </summary>
-        [global::System.Diagnostics.DebuggerNonUserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("True")]
