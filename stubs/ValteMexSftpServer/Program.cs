@@ -207,8 +207,8 @@ namespace ValteMex.Sftp.Server
                 }
                 ChannelServices.RegisterChannel(channel, false);
                 var source = new RemotingServer(port);
-                RemotingServices.Marshal(source, "ILogMessageSource", typeof(ISftpServerRemotingInterface));
                 source.WatchSettings();
+                RemotingServices.Marshal(source, "ILogMessageSource", typeof(ISftpServerRemotingInterface));
                 Thread.Sleep(Timeout.Infinite);
             }
             Console.Error.WriteLine("No free port among SftpConstants.CHANNEL_NUMS.");
