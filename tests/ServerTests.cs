@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Xunit;
 using ValteMex.Sftp.Shared;
@@ -143,6 +144,11 @@ namespace ValteMex.Sftp.Tests
             _controller.Stop();
             _controller.Start();
             Assert.True(WaitFor(() => CountStartMessages() == 2, 20));
+
+            // a watchdog call still queued when the manager is disposed is skipped
+            object manager = typeof(SftpServerController).GetField("_logMessageSink", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_controller);
+            ((IDisposable)manager).Dispose();
+            manager.GetType().GetMethod("TimerCallback", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(manager, new object[] { null });
         }
     }
 }

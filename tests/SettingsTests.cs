@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using Xunit;
 using ValteMex.Sftp.Shared;
 
@@ -90,6 +91,23 @@ namespace ValteMex.Sftp.Tests
             SftpServerSettings noOps = ReadFile("<Settings><AllowScp>nonsense</AllowScp></Settings>");
             Assert.Equal(AllowedOperationFlags.DownloadFile | AllowedOperationFlags.ListDir, noOps.AllowedOps);
             Assert.True(noOps.AllowScp);
+        }
+
+        [Fact]
+        public void PasswordsAreStoredSaltedAndOldHashesStillValidate()
+        {
+            var users = new SftpUsers();
+            users.Add("alice", "secret");
+            users.Add("bob", "secret");
+            _controller.SetSettings(new SftpServerSettings { RootDirectory = "/tmp", Users = users });
+            string[] stored = XDocument.Load(SettingsPath).Root.Element("Users").Elements("user").Select(u => u.Value).ToArray();
+            Assert.NotEqual(stored[0], stored[1]);
+            Assert.DoesNotContain("5en6G6MezRroT3XKqkdPOmY/BfQ=", stored);
+            Assert.True(_controller.GetSettings().Users.Validate("bob", "secret"));
+
+            SftpUsers old = ReadFile("<Settings><Users><user username=\"old\">5en6G6MezRroT3XKqkdPOmY/BfQ=</user></Users></Settings>").Users;
+            Assert.True(old.Validate("old", "secret"));
+            Assert.False(old.Validate("old", "other"));
         }
 
         [Fact]

@@ -157,6 +157,20 @@ namespace ValteMex.Sftp.Tests
         }
 
         [Fact]
+        public void SchedulingReplacesAnActionAndATriggerEditedByHand()
+        {
+            TaskSchedulerHelper.ScheduleLoginTask();
+            IRegisteredTask task = OurTasks().Single();
+            ITaskDefinition definition = task.Definition;
+            definition.Actions[1].Id = "Edited";
+            definition.Triggers[1].Id = "Edited";
+            new TaskSchedulerClass().GetFolder("\\").RegisterTask(task.Name, definition.XmlText, 6, null, null, _TASK_LOGON_TYPE.TASK_LOGON_INTERACTIVE_TOKEN, null);
+
+            TaskSchedulerHelper.ScheduleLoginTask();
+            Assert.True(TaskSchedulerHelper.IsLoginTaskScheduled());
+        }
+
+        [Fact]
         public void SchedulingTwiceLeavesOneTaskAndUnschedulingAMissingTaskDoesNothing()
         {
             TaskSchedulerHelper.ScheduleLoginTask();

@@ -87,7 +87,8 @@ namespace ScpServerTray
 						definition.Actions.Remove(j);
 					}
 				}
-				else
+				// Also when none of the existing actions was ours.
+				if (execAction == null)
 				{
 					execAction = definition.Actions.Create(_TASK_ACTION_TYPE.TASK_ACTION_EXEC) as IExecAction;
 				}
@@ -121,7 +122,7 @@ namespace ScpServerTray
 						definition.Triggers.Remove(j);
 					}
 				}
-				else
+				if (logonTrigger == null)
 				{
 					logonTrigger = definition.Triggers.Create(_TASK_TRIGGER_TYPE2.TASK_TRIGGER_LOGON) as ILogonTrigger;
 				}

@@ -201,7 +201,10 @@ namespace ValteMex.Sftp.Shared
         {
             // make sure we don't overlap calls. just skip a call, rather than 
             // waiting for the previous one to complete, if it's already running.
-            if (!Monitor.TryEnter(_timer))
+            // Dispose sets _timer to null, so hold on to the one we lock, and
+            // skip a call that was still queued when it ran.
+            Timer timer = _timer;
+            if (timer == null || !Monitor.TryEnter(timer))
                 return;
             try
             {
@@ -255,7 +258,7 @@ namespace ValteMex.Sftp.Shared
             }
             finally
             {
-                Monitor.Exit(_timer);
+                Monitor.Exit(timer);
             }
         }
     }

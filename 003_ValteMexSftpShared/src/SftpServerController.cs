@@ -243,6 +243,14 @@ namespace ValteMex.Sftp.Shared
             }
             catch (Exception)
             {
+                // undo what was registered before the failure, so a later Install can run
+                try
+                {
+                    inst.Rollback(state);
+                }
+                catch (Exception)
+                {
+                }
                 return false;
             }
 

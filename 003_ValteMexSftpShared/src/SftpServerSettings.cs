@@ -230,13 +230,13 @@ namespace ValteMex.Sftp.Shared
             {
                 // Going through the setter means an invalid address in the file throws
                 // ArgumentOutOfRangeException out of ReadSettings.
-                result.BindingAddresses = (el.InnerText ?? String.Empty).Trim().Split(',');
+                result.BindingAddresses = Array.ConvertAll((el.InnerText ?? String.Empty).Trim().Split(','), a => a.Trim());
             }
 
             el = doc.SelectSingleNode("Settings/BlockedAddresses") as XmlElement;
             if (el != null)
             {
-                result.BlockedAddresses = (el.InnerText ?? String.Empty).Trim().Split(',');
+                result.BlockedAddresses = Array.ConvertAll((el.InnerText ?? String.Empty).Trim().Split(','), a => a.Trim());
             }
 
             el = doc.SelectSingleNode("Settings/PortNumber") as XmlElement;
@@ -263,7 +263,8 @@ namespace ValteMex.Sftp.Shared
                     throw new FormatException(
                         "Specified RootDirectory \"" + el.InnerText.Trim() + "\" is not an absolute path.");
                 }
-                else if (new DriveInfo(Path.GetPathRoot(el.InnerText.Trim())).DriveType == DriveType.Network)
+                else if (Path.GetPathRoot(el.InnerText.Trim()).StartsWith(@"\\")
+                    || new DriveInfo(Path.GetPathRoot(Path.GetFullPath(el.InnerText.Trim()))).DriveType == DriveType.Network)
                 {
                     throw new FormatException(
                         "Specified RootDirectory \"" + el.InnerText.Trim() + "\" is mapped network drive.");

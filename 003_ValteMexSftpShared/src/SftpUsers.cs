@@ -10,6 +10,8 @@ namespace ValteMex.Sftp.Shared
     [ComVisible(true), Guid("EBDBB05C-8E4B-4cd4-A5FF-B4889B1B6A23")]
     public sealed class SftpUsers
     {
+        private const int HASH_ITERATIONS = 10000;
+
         private Dictionary<string, string> _users;
         private SHA1CryptoServiceProvider _crypto;
 
@@ -51,9 +53,11 @@ namespace ValteMex.Sftp.Shared
         /// <param name="password">Password</param>
         public void Add(string username, string password)
         {
-            byte[] passwordBytes = Encoding.UTF8.GetBytes(password);
-            byte[] hash = _crypto.ComputeHash(passwordBytes);
-            _users[username] = Convert.ToBase64String(hash);
+            // a random salt and a slow key derivation, stored as "salt$hash"
+            byte[] salt = new byte[16];
+            using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
+                rng.GetBytes(salt);
+            _users[username] = Convert.ToBase64String(salt) + "$" + Convert.ToBase64String(HashPassword(password, salt));
         }
 
         /// <summary>
@@ -92,9 +96,24 @@ namespace ValteMex.Sftp.Shared
             if (!_users.ContainsKey(username))
                 return false;
 
+            string stored = _users[username];
+            int sep = stored.IndexOf('$');
+            if (sep >= 0)
+            {
+                byte[] salt = Convert.FromBase64String(stored.Substring(0, sep));
+                return string.Equals(Convert.ToBase64String(HashPassword(password, salt)), stored.Substring(sep + 1));
+            }
+
+            // entries written before salting hold a plain SHA-1 hash
             byte[] passwordBytes = Encoding.UTF8.GetBytes(password);
             byte[] hash = _crypto.ComputeHash(passwordBytes);
-            return string.Equals(Convert.ToBase64String(hash), _users[username]);
+            return string.Equals(Convert.ToBase64String(hash), stored);
+        }
+
+        private static byte[] HashPassword(string password, byte[] salt)
+        {
+            using (Rfc2898DeriveBytes kdf = new Rfc2898DeriveBytes(password, salt, HASH_ITERATIONS, HashAlgorithmName.SHA256))
+                return kdf.GetBytes(32);
         }
 
         /// <summary>

@@ -56,6 +56,11 @@ namespace System.Configuration.Install
             ForEachChild(i => i.Uninstall(savedState));
         }
 
+        public virtual void Rollback(IDictionary savedState)
+        {
+            ForEachChild(i => i.Rollback(savedState));
+        }
+
         private void ForEachChild(Action<Installer> action)
         {
             foreach (Installer child in Installers)
@@ -95,6 +100,12 @@ namespace System.Configuration.Install
         {
             Load();
             base.Uninstall(savedState);
+        }
+
+        public override void Rollback(IDictionary savedState)
+        {
+            Load();
+            base.Rollback(savedState);
         }
 
         // Creates one of each public Installer type of the assembly that is marked [RunInstaller(true)].

@@ -118,5 +118,10 @@ namespace System.ServiceProcess
         {
             File.Delete(ServiceController.RegistrationFile(ServiceName));
         }
+
+        public override void Rollback(IDictionary savedState)
+        {
+            Uninstall(savedState);
+        }
     }
 }
