@@ -33,12 +33,12 @@ namespace wodSSHDComLIB
         {
             global::System.Runtime.InteropServices.ComTypes.IConnectionPoint pConnectionPoint = null;
             // Selects which outgoing interface's connection point is requested from the container.
-            global::System.Guid g = new global::System.Guid(0x221A3E44, 0x2F0F, 0x4302, 0x83, 0xb2, 0xdc, 0x3a, 0xaa, 0x3c, 0x3, 0x72);
+            global::System.Guid g = typeof(global::wodSSHDComLIB._IwodSSHDComEvents).GUID;
             // Through the ComTypes interface a failure HRESULT is thrown as a COMException, so in
             // that case neither field is changed and the add fails. A null container from the
             // constructor surfaces here as a NullReferenceException on the first add.
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pConnectionPoint);
-            m_ConnectionPoint = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pConnectionPoint));
+            m_ConnectionPoint = pConnectionPoint;
             // Init only runs when m_ConnectionPoint is null, and in that state the list is also
             // null, so no registered helper is discarded here.
             m_aEventSinkHelpers = new global::System.Collections.ArrayList();

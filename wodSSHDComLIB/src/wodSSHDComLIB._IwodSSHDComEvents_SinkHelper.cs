@@ -107,13 +107,13 @@ namespace wodSSHDComLIB
             }
         }
         
-        public void ServiceRequest(SSHUser user, int serviceIndex, ref SSHServiceTypes serviceType, ref string serviceName, ref SSHActions action)
+        public void ServiceRequest(SSHUser user, int serviceIndex, ref SSHServiceTypes serviceType, ref string servicePath, ref SSHActions action)
         {
             if((this.m_ServiceRequestDelegate != null))
             {
-                // The handler may overwrite serviceType, serviceName and action. All three are ref
+                // The handler may overwrite serviceType, servicePath and action. All three are ref
                 // parameters, so any change goes back to the server.
-                this.m_ServiceRequestDelegate(user, serviceIndex, ref serviceType, ref serviceName, ref action);
+                this.m_ServiceRequestDelegate(user, serviceIndex, ref serviceType, ref servicePath, ref action);
                 return;
             }
         }
@@ -184,13 +184,13 @@ namespace wodSSHDComLIB
             }
         }
         
-        public void SftpRename(SSHUser user, string relativePath, ref string resolvedPath, ref string newPath, ref SSHActions action)
+        public void SftpRename(SSHUser user, string relativePath, ref string resolvedPath, ref string newName, ref SSHActions action)
         {
             if((this.m_SftpRenameDelegate != null))
             {
-                // newPath is also passed by reference, so a handler can change the rename target
+                // newName is also passed by reference, so a handler can change the rename target
                 // as well as the resolved source path.
-                this.m_SftpRenameDelegate(user, relativePath, ref resolvedPath, ref newPath, ref action);
+                this.m_SftpRenameDelegate(user, relativePath, ref resolvedPath, ref newName, ref action);
                 return;
             }
         }
@@ -255,44 +255,44 @@ namespace wodSSHDComLIB
             }
         }
         
-        public void SftpListDirData(SSHUser user, ref System.Array data, bool isLast)
+        public void SftpListDirData(SSHUser user, ref System.Array dirData, bool namesOnly)
         {
             if((this.m_SftpListDirDataDelegate != null))
             {
-                // data is passed by reference, so a handler may replace the array itself and not
-                // just its contents. isLast is passed through unchanged.
-                this.m_SftpListDirDataDelegate(user, ref data, isLast);
+                // dirData is passed by reference, so a handler may replace the array itself and not
+                // just its contents. namesOnly is passed through unchanged.
+                this.m_SftpListDirDataDelegate(user, ref dirData, namesOnly);
                 return;
             }
         }
         
-        public void SftpFileTransferData(SSHUser user, ref System.Array data)
+        public void SftpFileTransferData(SSHUser user, ref System.Array fileData)
         {
             if((this.m_SftpFileTransferDataDelegate != null))
             {
-                // data is passed by reference here as well, so the array the handler leaves in
+                // fileData is passed by reference here as well, so the array the handler leaves in
                 // place is the one the server sees.
-                this.m_SftpFileTransferDataDelegate(user, ref data);
+                this.m_SftpFileTransferDataDelegate(user, ref fileData);
                 return;
             }
         }
         
-        public void LoginGSSAPI(SSHUser user, string login, string identity, ref SSHActions action)
+        public void LoginGSSAPI(SSHUser user, string login, string tokenData, ref SSHActions action)
         {
             if((this.m_LoginGSSAPIDelegate != null))
             {
-                this.m_LoginGSSAPIDelegate(user, login, identity, ref action);
+                this.m_LoginGSSAPIDelegate(user, login, tokenData, ref action);
                 return;
             }
         }
         
-        public void SftpProgress(SSHUser user, int bytesDone, int bytesTotal, int fileIndex, int fileCount)
+        public void SftpProgress(SSHUser user, int positionLo, int positionHi, int totalLo, int totalHi)
         {
             if((this.m_SftpProgressDelegate != null))
             {
                 // All four values are passed through as 32-bit ints, exactly as the server
                 // supplied them. Nothing here checks or adjusts them.
-                this.m_SftpProgressDelegate(user, bytesDone, bytesTotal, fileIndex, fileCount);
+                this.m_SftpProgressDelegate(user, positionLo, positionHi, totalLo, totalHi);
                 return;
             }
         }
