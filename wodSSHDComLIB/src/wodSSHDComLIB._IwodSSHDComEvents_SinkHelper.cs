@@ -54,8 +54,8 @@ namespace wodSSHDComLIB
         public _IwodSSHDComEvents_SftpProgressEventHandler m_SftpProgressDelegate;
         
         /// <summary>
-        /// Starts at 0 in the constructor. Nothing shown here sets or reads it again, so its value
-        /// depends on code outside this class.
+        /// Starts at 0 in the constructor. The event provider stores here the cookie that Advise
+        /// returned for this sink, and passes it to Unadvise when the sink is removed.
         /// </summary>
         public int m_dwCookie;
         
