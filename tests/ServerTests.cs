@@ -146,7 +146,7 @@ namespace ValteMex.Sftp.Tests
             Assert.True(WaitFor(() => CountStartMessages() == 2, 20));
 
             // a watchdog call still queued when the manager is disposed is skipped
-            object manager = typeof(SftpServerController).GetField("_logMessageSink", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_controller);
+            object manager = typeof(SftpServerController).GetField("_remotingManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_controller);
             ((IDisposable)manager).Dispose();
             manager.GetType().GetMethod("TimerCallback", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(manager, new object[] { null });
         }

@@ -56,7 +56,6 @@ namespace ValteMex.Sftp.Shared
     /// </summary>
     internal class RemotingManager : IDisposable
     {
-        private static readonly object myLog;
         private static readonly System.Runtime.Remoting.Channels.Tcp.TcpChannel _channel;
 
         private ISftpServerRemotingInterface _source;
@@ -94,7 +93,6 @@ namespace ValteMex.Sftp.Shared
 
         static RemotingManager()
         {
-            myLog = new Object();
             // The channel sets the port to attach locally,
             // but we don't want to collide with the server
             // so we set the port to 0, since nobody really

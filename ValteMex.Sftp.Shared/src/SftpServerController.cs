@@ -14,7 +14,7 @@ namespace ValteMex.Sftp.Shared
     [ComVisible(true), Guid("00D515CD-C0E0-4499-B424-CB98C22575E2"), ComSourceInterfaces(typeof(ISftpServerController_Events))]
     public sealed class SftpServerController
     {
-        private RemotingManager _logMessageSink;
+        private RemotingManager _remotingManager;
 
         /// <summary>
         /// Event for getting log messages from the server.
@@ -23,15 +23,15 @@ namespace ValteMex.Sftp.Shared
         {
             add
             {
-                if (_logMessageSink == null)
-                    _logMessageSink = new RemotingManager();
-                _logMessageSink.LogMessage += value;
+                if (_remotingManager == null)
+                    _remotingManager = new RemotingManager();
+                _remotingManager.LogMessage += value;
             }
             remove
             {
-                if (_logMessageSink == null)
+                if (_remotingManager == null)
                     return;
-                _logMessageSink.LogMessage -= value;
+                _remotingManager.LogMessage -= value;
             }
         }
 
@@ -42,15 +42,15 @@ namespace ValteMex.Sftp.Shared
         {
             add
             {
-                if (_logMessageSink == null)
-                    _logMessageSink = new RemotingManager();
-                _logMessageSink.SettingsReloaded += value;
+                if (_remotingManager == null)
+                    _remotingManager = new RemotingManager();
+                _remotingManager.SettingsReloaded += value;
             }
             remove
             {
-                if (_logMessageSink == null)
+                if (_remotingManager == null)
                     return;
-                _logMessageSink.SettingsReloaded -= value;
+                _remotingManager.SettingsReloaded -= value;
             }
         }
 
@@ -225,7 +225,7 @@ namespace ValteMex.Sftp.Shared
 
             string installPath = GetType().Assembly.Location;
             installPath = Path.GetDirectoryName(installPath);
-            installPath = Path.Combine(installPath, "ValteMexSftpServer.exe");
+            installPath = Path.Combine(installPath, SftpConstants.SERVICE_EXE_NAME);
 
             if (!File.Exists(installPath))
                 return false;
@@ -273,7 +273,7 @@ namespace ValteMex.Sftp.Shared
 
             string uninstallPath = GetType().Assembly.Location;
             uninstallPath = Path.GetDirectoryName(uninstallPath);
-            uninstallPath = Path.Combine(uninstallPath, "ValteMexSftpServer.exe");
+            uninstallPath = Path.Combine(uninstallPath, SftpConstants.SERVICE_EXE_NAME);
 
             if (!File.Exists(uninstallPath))
                 return false;
@@ -330,7 +330,7 @@ namespace ValteMex.Sftp.Shared
         private static IEnumerable<ushort> EnumerateChannels()
         {
             if (_lastWorkingPort != 0)
-                yield return (ushort)_lastWorkingPort;
+                yield return _lastWorkingPort;
 
             foreach (ushort channelAttempt in SftpConstants.CHANNEL_NUMS)
                 yield return channelAttempt;
@@ -344,16 +344,16 @@ namespace ValteMex.Sftp.Shared
             {
                 try
                 {
-                    ISftpServerRemotingInterface ref1 = Activator.GetObject(typeof(ISftpServerRemotingInterface), string.Format("tcp://localhost:{0}/ILogMessageSource", portAttempt)) as ISftpServerRemotingInterface;
-                    if (ref1 == null)
+                    ISftpServerRemotingInterface ri = Activator.GetObject(typeof(ISftpServerRemotingInterface), string.Format("tcp://localhost:{0}/ILogMessageSource", portAttempt)) as ISftpServerRemotingInterface;
+                    if (ri == null)
                     {
                         continue;
                     }
 
-                    if (ref1.TestConnection())
+                    if (ri.TestConnection())
                     {
                         _lastWorkingPort = portAttempt;
-                        return ref1;
+                        return ri;
                     }
                 }
                 catch (RemotingException)
